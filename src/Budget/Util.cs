@@ -138,14 +138,13 @@ namespace Budget
         {
 
             // A DBNull date becomes DateTime.MinValue, so an undated row falls outside every
-            // concrete cycle and is only kept when month and year are both wildcards.
+            // concrete cycle and is only kept when month or year is a wildcard.
             DateTime activityDate = Convert.ToDateTime(toDateTime == DBNull.Value ? DateTime.MinValue : toDateTime);
             int monthNumber = App.FetchMonthNumber(monthName);
             int yearInt=yearNumber== "ALL"?0:Convert.ToInt32(yearNumber);
-            // "ALL" for the year and a month name that maps to 0 both pass every row. If only one
-            // of the two is a wildcard, 0 goes into new DateTime below, and that throws
-            // ArgumentOutOfRangeException.
-            if (monthNumber ==0 && yearInt==0)
+            // "ALL" for the year and a month name that maps to 0 both pass every row, so the
+            // cycle below is only built when both a month and a year are chosen.
+            if (monthNumber ==0 || yearInt==0)
                 return true;
             else
             {
