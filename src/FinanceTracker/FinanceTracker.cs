@@ -24,8 +24,8 @@ namespace FinanceTracker
             cmbCategory.SelectedIndex = 0;
             cmbOwner.SelectedIndex = 0;
             cmbSource.SelectedIndex = 0;
-            cmbMonth.SelectedIndex = 0;
             cmbYear.SelectedIndex = 0;
+            cmbMonth.SelectedIndex = 0;
         }
 
         private void cmbCategory_SelectedIndexChanged(object sender, EventArgs e)
