@@ -48,7 +48,13 @@ namespace FinanceTracker
             this.lblYear = new System.Windows.Forms.Label();
             this.cmbYear = new System.Windows.Forms.ComboBox();
             this.dgvActivity = new System.Windows.Forms.DataGridView();
+            this.lblHe = new System.Windows.Forms.Label();
+            this.lblShe = new System.Windows.Forms.Label();
+            this.lblReport = new System.Windows.Forms.Label();
+            this.cmbReport = new System.Windows.Forms.ComboBox();
+            this.dgvReport = new System.Windows.Forms.DataGridView();
             ((System.ComponentModel.ISupportInitialize)(this.dgvActivity)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvReport)).BeginInit();
             this.SuspendLayout();
             // 
             // lblDate
@@ -214,14 +220,66 @@ namespace FinanceTracker
             // dgvActivity
             // 
             this.dgvActivity.AllowUserToAddRows = false;
-            this.dgvActivity.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-            | System.Windows.Forms.AnchorStyles.Left)
+            this.dgvActivity.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.dgvActivity.Location = new System.Drawing.Point(12, 90);
             this.dgvActivity.Name = "dgvActivity";
             this.dgvActivity.ReadOnly = true;
-            this.dgvActivity.Size = new System.Drawing.Size(872, 470);
+            this.dgvActivity.Size = new System.Drawing.Size(872, 230);
             this.dgvActivity.TabIndex = 10;
+            // 
+            // lblHe
+            // 
+            this.lblHe.AutoSize = true;
+            this.lblHe.Location = new System.Drawing.Point(310, 63);
+            this.lblHe.Name = "lblHe";
+            // 
+            // lblShe
+            // 
+            this.lblShe.AutoSize = true;
+            this.lblShe.Location = new System.Drawing.Point(480, 63);
+            this.lblShe.Name = "lblShe";
+            // 
+            // lblReport
+            // 
+            this.lblReport.AutoSize = true;
+            this.lblReport.Location = new System.Drawing.Point(12, 333);
+            this.lblReport.Name = "lblReport";
+            this.lblReport.Text = "Report";
+            // 
+            // cmbReport
+            // 
+            this.cmbReport.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbReport.Items.AddRange(new object[] {
+            "MONTHLY SALARY",
+            "MONTHLY SUMMARY",
+            "EXPENSE SUMMARY",
+            "HOME EXPENSES",
+            "TRANSPORTATION EXPENSES",
+            "INVESTMENT",
+            "PERSONAL EXPENSES",
+            "FOOD EXPENSES",
+            "MISC EXPENSES",
+            "RALVIRIO EXPENSES",
+            "ACCOUNT SUMMARY"});
+            this.cmbReport.Location = new System.Drawing.Point(60, 330);
+            this.cmbReport.Name = "cmbReport";
+            this.cmbReport.Size = new System.Drawing.Size(200, 21);
+            this.cmbReport.TabIndex = 11;
+            this.cmbReport.SelectedIndexChanged += new System.EventHandler(this.RefreshActivities);
+            // 
+            // dgvReport
+            // 
+            this.dgvReport.AllowUserToAddRows = false;
+            this.dgvReport.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
+            this.dgvReport.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+            | System.Windows.Forms.AnchorStyles.Left)
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgvReport.Location = new System.Drawing.Point(12, 360);
+            this.dgvReport.Name = "dgvReport";
+            this.dgvReport.ReadOnly = true;
+            this.dgvReport.Size = new System.Drawing.Size(872, 200);
+            this.dgvReport.TabIndex = 12;
             // 
             // FinanceTracker
             // 
@@ -248,9 +306,15 @@ namespace FinanceTracker
             this.Controls.Add(this.lblYear);
             this.Controls.Add(this.cmbYear);
             this.Controls.Add(this.dgvActivity);
+            this.Controls.Add(this.lblHe);
+            this.Controls.Add(this.lblShe);
+            this.Controls.Add(this.lblReport);
+            this.Controls.Add(this.cmbReport);
+            this.Controls.Add(this.dgvReport);
             this.Name = "FinanceTracker";
             this.Text = "Finance Tracker";
             ((System.ComponentModel.ISupportInitialize)(this.dgvActivity)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvReport)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -278,5 +342,10 @@ namespace FinanceTracker
         private System.Windows.Forms.Label lblYear;
         private System.Windows.Forms.ComboBox cmbYear;
         private System.Windows.Forms.DataGridView dgvActivity;
+        private System.Windows.Forms.Label lblHe;
+        private System.Windows.Forms.Label lblShe;
+        private System.Windows.Forms.Label lblReport;
+        private System.Windows.Forms.ComboBox cmbReport;
+        private System.Windows.Forms.DataGridView dgvReport;
     }
 }

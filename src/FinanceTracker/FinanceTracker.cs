@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace FinanceTracker
 {
     /// <summary>
-    /// The main window: enters activities and lists them for the chosen month and year, all
-    /// through one Budget.
+    /// The main window: enters activities, lists them and shows the chosen report for the chosen
+    /// month and year, with the HE and SHE balances, all through one Budget.
     /// </summary>
     public partial class FinanceTracker : Form
     {
@@ -26,6 +26,7 @@ namespace FinanceTracker
             cmbSource.SelectedIndex = 0;
             cmbYear.SelectedIndex = 0;
             cmbMonth.SelectedIndex = 0;
+            cmbReport.SelectedIndex = 0;
         }
 
         private void cmbCategory_SelectedIndexChanged(object sender, EventArgs e)
@@ -51,7 +52,29 @@ namespace FinanceTracker
         private void RefreshActivities(object sender, EventArgs e)
         {
             DataTable activities = budget.ReadActivity();
-            dgvActivity.DataSource = budget.ReadPerMonth(activities, activities.Rows.Count, cmbYear.Text, cmbMonth.Text);
+            int rows = activities.Rows.Count;
+            dgvActivity.DataSource = budget.ReadPerMonth(activities, rows, cmbYear.Text, cmbMonth.Text);
+            dgvReport.DataSource = FetchReport(activities, rows, cmbMonth.Text, cmbYear.Text);
+            lblHe.Text = "HE: " + Budget.Util.CurrencyFormat(budget.FetchHeSummary(activities, rows));
+            lblShe.Text = "SHE: " + Budget.Util.CurrencyFormat(budget.FetchSheSummary(activities, rows));
+        }
+
+        private DataTable FetchReport(DataTable activities, int rows, string month, string year)
+        {
+            switch (cmbReport.Text)
+            {
+                case "MONTHLY SALARY": return budget.FetchMonthlySalary(activities, rows, month, year);
+                case "MONTHLY SUMMARY": return budget.FetchMonthlySummary(activities, rows, month, year);
+                case "EXPENSE SUMMARY": return budget.FetchExpenseSummary(activities, rows, month, year);
+                case "HOME EXPENSES": return budget.FetcHomeExpenses(activities, rows, month, year);
+                case "TRANSPORTATION EXPENSES": return budget.FetcTransportationExpenses(activities, rows, month, year);
+                case "INVESTMENT": return budget.FetcHInvestment(activities, rows, month, year);
+                case "PERSONAL EXPENSES": return budget.FetcPersonalExpenses(activities, rows, month, year);
+                case "FOOD EXPENSES": return budget.FetcFoodExpenses(activities, rows, month, year);
+                case "MISC EXPENSES": return budget.FetcMiscExpenses(activities, rows, month, year);
+                case "RALVIRIO EXPENSES": return budget.FetcRalvirioExpenses(activities, rows, month, year);
+                default: return budget.FetcAccountSummary(activities, rows);
+            }
         }
     }
 }
