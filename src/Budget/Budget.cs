@@ -109,14 +109,14 @@ namespace Budget
 
         /// <summary>
         /// Each line of the file becomes a row, split on ':' into cells. The column count equals
-        /// the line count, so a line with more fields than there are lines throws. For example, a
-        /// 3-line file holds at most 3 fields per line.
+        /// the most fields on any line; a shorter line leaves its last cells empty.
         /// </summary>
         public static DataTable ConvertToDataTable(string filePath)
         {
             var dataTable = new DataTable();
             var lines = System.IO.File.ReadAllLines(filePath);
-            for (var i = 0; i < lines.Length; i++) dataTable.Columns.Add(new DataColumn("Column" + (i + 1)));
+            foreach (var line in lines)
+                while (dataTable.Columns.Count < line.Split(':').Length) dataTable.Columns.Add(new DataColumn("Column" + (dataTable.Columns.Count + 1)));
             foreach (var line in lines)
             {
                 var cols = line.Split(':');
@@ -483,18 +483,17 @@ namespace Budget
     {
         /// <summary>
         /// Looks up the row whose first cell equals the category; the later non-empty cells are its
-        /// subcategories. The outer loop runs over columns, which is the line count, and so covers
-        /// every row. The inner loop is bounded by the row count, which equals the column count.
+        /// subcategories.
         /// </summary>
         public static List<string> SubCategory(string category)
         {
             var data = new List<string>();
             var dt = App.ConvertToDataTable("template.txt");
-            for (int i = 0; i < dt.Columns.Count; i++)
+            for (int i = 0; i < dt.Rows.Count; i++)
             {
                 if (category == dt.Rows[i].ItemArray[0].ToString())
                 {
-                    for (int j = 1; j < dt.Rows.Count; j++)
+                    for (int j = 1; j < dt.Columns.Count; j++)
                         if (dt.Rows[i].ItemArray[j].ToString() != "")
                             data.Add(dt.Rows[i].ItemArray[j].ToString());
                 }
@@ -511,7 +510,7 @@ namespace Budget
         {
             var data = new List<string>();
             var dt = App.ConvertToDataTable("template.txt");
-            for (int i = 0; i < dt.Columns.Count; i++)
+            for (int i = 0; i < dt.Rows.Count; i++)
             {
                 if (dt.Rows[i].ItemArray[0].ToString() != "")
                     data.Add(dt.Rows[i].ItemArray[0].ToString());

@@ -42,6 +42,11 @@ namespace FinanceTracker.Tests
             var row = new Budget.Budget().ReadActivity().Rows[0].ItemArray;
             Assert.Equal(new object[] { "1", new DateTime(2026, 3, 10).ToString(), "entry", "1250.50", "HOME", "RENT", "HE", "HE_DEBIT_CARD" }, row);
             Assert.Equal("2", budget.ReadActivity().Rows[1][0]);
+
+            // A line may hold more fields than the file has lines.
+            File.WriteAllText("template.txt", "FOOD:GROCERIES:RESTAURANT\nMISC:GIFTS");
+            Assert.Equal(new[] { "FOOD", "MISC" }, budget.PopulateCategory());
+            Assert.Equal(new[] { "GROCERIES", "RESTAURANT" }, budget.PopulateSubCategory("FOOD"));
         }
 
         [Fact]
