@@ -103,7 +103,7 @@ namespace Budget
             catch (Exception ex)
             {
                 App.WriteLog(ex);
-                string errmsg = ex.Message;
+                throw;
             }
 
         }
@@ -119,7 +119,7 @@ namespace Budget
             // unchanged. Only the rupee sign, spaces and commas are then stripped before
             // Convert.ToDecimal parses it in the current culture. Example: "₹1,250.50" becomes
             // 1250.50. Text with any other symbol throws FormatException, and WriteActivity
-            // catches and logs it.
+            // logs it and throws it on.
             var output= Convert.ToDecimal(string.Format(CultureInfo.CurrentCulture, "{0:N}", transactionamount)
                     .Replace("₹", "").Replace(" ", "").Replace(",", ""));
 

@@ -44,8 +44,15 @@ namespace FinanceTracker
         private void btnAdd_Click(object sender, EventArgs e)
         {
             // The date part only: the salary cycle ends at midnight of its last day.
-            budget.WriteActivity(budget.ReadActivity().Rows.Count, dtpDate.Value.Date.ToOADate(), txtActivity.Text, txtAmount.Text,
-                cmbCategory.Text, cmbSubCategory.Text, cmbOwner.Text, cmbSource.Text);
+            try
+            {
+                budget.WriteActivity(budget.ReadActivity().Rows.Count, dtpDate.Value.Date.ToOADate(), txtActivity.Text, txtAmount.Text,
+                    cmbCategory.Text, cmbSubCategory.Text, cmbOwner.Text, cmbSource.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Not saved");
+            }
             RefreshActivities(sender, e);
         }
 

@@ -52,9 +52,9 @@ namespace FinanceTracker.Tests
         [Fact]
         public void AmountThatDoesNotParseIsNotSaved()
         {
-            Add("2026-03-10", "", "HOME", "RENT", "HE");
-            Add("2026-03-10", Budget.App.CurrencyFormat("abc"), "HOME", "RENT", "HE");
-            Add("2026-03-10", "12 USD", "HOME", "RENT", "HE");
+            Assert.Throws<FormatException>(() => Add("2026-03-10", "", "HOME", "RENT", "HE"));
+            Assert.Throws<FormatException>(() => Add("2026-03-10", Budget.App.CurrencyFormat("abc"), "HOME", "RENT", "HE"));
+            Assert.Throws<FormatException>(() => Add("2026-03-10", "12 USD", "HOME", "RENT", "HE"));
 
             Assert.Equal(0, budget.ReadActivity().Rows.Count);
             Assert.True(File.Exists("log.txt"));
