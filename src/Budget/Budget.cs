@@ -83,16 +83,16 @@ namespace Budget
         /// Tries the value as an OLE Automation date (a day count, as spreadsheets store dates)
         /// first and falls back to a normal date conversion; the failed attempt is always logged.
         /// </summary>
-        public static string GetDate(dynamic a)
+        public static string GetDate(dynamic date)
         {
             try
             {
-                return DateTime.FromOADate(a).ToString();
+                return DateTime.FromOADate(date).ToString();
             }
             catch (Exception ex)
             {
                 App.WriteLog(ex);
-                return Convert.ToDateTime(a).ToString();
+                return Convert.ToDateTime(date).ToString();
             }
         }
         /// <summary>
@@ -335,7 +335,7 @@ namespace Budget
         public DataTable FetchMonthlySummary(DataTable _dt, int _rowcount, String month, String year)
         {
             string[] _Category = PopulateCategory();
-            decimal _CHEEarning = 0, _SHEEarning = 0, _CHESpending = 0, _SHESpending = 0;
+            decimal _HEEarning = 0, _SHEEarning = 0, _HESpending = 0, _SHESpending = 0;
             for (int i = 0; i < _rowcount; i++)
             {
                 if (Util.ValidateDateTime(_dt.Rows[i].ItemArray[1], month, year) == false)
@@ -345,7 +345,7 @@ namespace Budget
 
                 if (_dt.Rows[i].ItemArray[4].ToString() == "CREDIT" && _dt.Rows[i].ItemArray[6].ToString() == "HE")
                 {
-                    _CHEEarning += Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString());
+                    _HEEarning += Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString());
                 }
                 if (_dt.Rows[i].ItemArray[4].ToString() == "CREDIT" && _dt.Rows[i].ItemArray[6].ToString() == "SHE")
                 {
@@ -359,7 +359,7 @@ namespace Budget
                 {
                     continue;
                 }
-                _CHESpending += Util.FetchExpenseTotalAmountGenderMonthly(_dt, _rowcount, month, year, _Category[i], "HE");
+                _HESpending += Util.FetchExpenseTotalAmountGenderMonthly(_dt, _rowcount, month, year, _Category[i], "HE");
                 _SHESpending += Util.FetchExpenseTotalAmountGenderMonthly(_dt, _rowcount, month, year, _Category[i], "SHE");
             }
 
@@ -372,17 +372,17 @@ namespace Budget
 
             DataRow dr = dtSummary.NewRow();
             dr[0] = "EARNINGS";
-            dr[1] = Util.CurrencyFormat(_CHEEarning);
+            dr[1] = Util.CurrencyFormat(_HEEarning);
             dr[2] = Util.CurrencyFormat(_SHEEarning);
-            dr[3] = Util.CurrencyFormat(_CHEEarning + _SHEEarning);
+            dr[3] = Util.CurrencyFormat(_HEEarning + _SHEEarning);
 
             dtSummary.Rows.Add(dr);
 
             dr = dtSummary.NewRow();
             dr[0] = "SPENDINGS";
-            dr[1] = Util.CurrencyFormat(_CHESpending);
+            dr[1] = Util.CurrencyFormat(_HESpending);
             dr[2] = Util.CurrencyFormat(_SHESpending);
-            dr[3] = Util.CurrencyFormat(_CHESpending + _SHESpending);
+            dr[3] = Util.CurrencyFormat(_HESpending + _SHESpending);
             dtSummary.Rows.Add(dr);
 
             dr = dtSummary.NewRow();
