@@ -101,10 +101,7 @@ namespace Budget
         /// </summary>
         public static void WriteLog(Exception ex)
         {
-            System.Text.StringBuilder log = new System.Text.StringBuilder();
-            log.Append(ex.StackTrace + " ----------------------------" + ex.Message);
-            System.IO.File.AppendAllText("log.txt", log.ToString());
-            log.Clear();
+            System.IO.File.AppendAllText("log.txt", ex.StackTrace + " ----------------------------" + ex.Message);
         }
 
         /// <summary>
@@ -178,7 +175,7 @@ namespace Budget
                     dr = dtSummary.NewRow();
                     dr[0] = "HE SALARY";
                     dr[1] = Convert.ToDateTime(_dt.Rows[i].ItemArray[1]);
-                    _heSalary += Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString()); ;
+                    _heSalary += Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString());
                     dr[2] = Util.CurrencyFormat(Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString()));
                     dtSummary.Rows.Add(dr);
                 }
@@ -187,7 +184,7 @@ namespace Budget
                     dr = dtSummary.NewRow();
                     dr[0] = "SHE SALARY";
                     dr[1] = Convert.ToDateTime(_dt.Rows[i].ItemArray[1]);
-                    _sheSalary += Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString()); ;
+                    _sheSalary += Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString());
                     dr[2] = Util.CurrencyFormat(Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString()));
                     dtSummary.Rows.Add(dr);
                 }
@@ -222,7 +219,7 @@ namespace Budget
         internal double FetchHeSummary(DataTable _dt, int _rowcount)
         {
             string accountName;
-            double amount = 0, heAccounts = 0, earning = 0, spending = 0;
+            double heAccounts = 0, earning = 0, spending = 0;
             DataTable _dtAccountSummary = Util.FetchAccountSummary();
             string[] _Category = PopulateCategory();
             for (int j = 0; j < _dtAccountSummary.Rows.Count; j++)
@@ -233,8 +230,7 @@ namespace Budget
                     || accountName == "HE SBI FD ACCOUNT 1" || accountName == "HE SBI FD ACCOUNT 2" || accountName == "HE SBI PPF ACCOUNT" || accountName == "HE INFY EPF ACCOUNT"
                     || accountName == "HE INFY GRATUITY" || accountName == "HE CASH")
                 {
-                    amount = System.Convert.ToDouble(_dtAccountSummary.Rows[j].ItemArray[1]);
-                    heAccounts += amount;
+                    heAccounts += System.Convert.ToDouble(_dtAccountSummary.Rows[j].ItemArray[1]);
                 }
             }
 
@@ -265,7 +261,7 @@ namespace Budget
         internal double FetchSheSummary(DataTable _dt, int _rowcount)
         {
             string accountName;
-            double amount = 0, sheAccounts = 0, earning = 0, spending = 0;
+            double sheAccounts = 0, earning = 0, spending = 0;
             string[] _Category = PopulateCategory();
             DataTable _dtAccountSummary = Util.FetchAccountSummary();
             for (int j = 0; j < _dtAccountSummary.Rows.Count; j++)
@@ -275,8 +271,7 @@ namespace Budget
                 if (accountName == "SHE ICICI SAVINGS" || accountName == "SHE MUTUAL FUND" || accountName == "SHE STOCK MARKET"
                     || accountName == "SHE CASH" || accountName == "SHE SBI SAVINGS ACCOUNT" || accountName == "SHE NPS ACCOUNT" || accountName == "SHE EPF ACCOUNT")
                 {
-                    amount = System.Convert.ToDouble(_dtAccountSummary.Rows[j].ItemArray[1]);
-                    sheAccounts += amount;
+                    sheAccounts += System.Convert.ToDouble(_dtAccountSummary.Rows[j].ItemArray[1]);
                 }
             }
 
@@ -437,7 +432,6 @@ namespace Budget
             DataRow dr = summaryData.NewRow();
             for (int i = 0; i < _dtAccountSummary.Rows.Count; i++)
             {
-                dr = summaryData.NewRow();
                 desc = _dtAccountSummary.Rows[i].ItemArray[0].ToString();
                 amount = System.Convert.ToDouble(_dtAccountSummary.Rows[i].ItemArray[1]) + Util.PopulateAmountBasedonCategory(desc, _dt, _rowcount);
 

@@ -120,10 +120,8 @@ namespace Budget
             // Convert.ToDecimal parses it in the current culture. Example: "₹1,250.50" becomes
             // 1250.50. Text with any other symbol throws FormatException, and WriteActivity
             // logs it and throws it on.
-            var output= Convert.ToDecimal(string.Format(CultureInfo.CurrentCulture, "{0:N}", transactionamount)
+            return Convert.ToDecimal(string.Format(CultureInfo.CurrentCulture, "{0:N}", transactionamount)
                     .Replace("₹", "").Replace(" ", "").Replace(",", ""));
-
-            return output;
         }
 
 
@@ -334,12 +332,9 @@ namespace Budget
                         _dt.Rows[i].ItemArray[5].ToString() == subcategory &&
                         _dt.Rows[i].ItemArray[6].ToString()==gender)
                     {
-                        var amount = _dt.Rows[i].ItemArray[3].ToString();
-                        
-                            // decimal is used here, unlike the double sums in the sibling methods,
-                            // so the total has no binary rounding drift.
-                            totalAmount = totalAmount + (Convert.ToDecimal(amount));
-                        
+                        // decimal is used here, unlike the double sums in the sibling methods,
+                        // so the total has no binary rounding drift.
+                        totalAmount = totalAmount + Convert.ToDecimal(_dt.Rows[i].ItemArray[3].ToString());
                     }
                 }
 
@@ -493,8 +488,7 @@ namespace Budget
         internal static DataTable FetchAccountSummary()
         {
             // The file name is relative, so it resolves against the current working directory.
-            DataTable dt = App.ConvertToDataTable("default.txt");
-            return dt;
+            return App.ConvertToDataTable("default.txt");
         }
     }
 }

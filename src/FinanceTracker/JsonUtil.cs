@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using Newtonsoft.Json;
 
@@ -37,11 +36,8 @@ namespace FinanceTracker
         /// </summary>
         public static List<TrackerFile> ReadDataFromJson(string fileName)
         {
-            DataTable dt = new DataTable();
             string json = File.ReadAllText(fileName);
-            List<TrackerFile> data = JsonConvert.DeserializeObject<List<TrackerFile>>(json);
-
-            return data;
+            return JsonConvert.DeserializeObject<List<TrackerFile>>(json);
         }
     }
 
