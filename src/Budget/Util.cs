@@ -376,12 +376,12 @@ namespace Budget
         /// <summary>
         /// The balance is built from every row up to rowcount with no date filter. Spending drawn
         /// from the account's source is subtracted, and matching credits are added. An unknown
-        /// category returns 0.
+        /// account returns 0.
         /// </summary>
-        internal static double PopulateAmountBasedonCategory(string category,DataTable dt,int rowcount)
+        internal static double PopulateAmountBasedonCategory(string account,DataTable dt,int rowcount)
         {
             double balanceAmount = 0;
-            switch (category)
+            switch (account)
             {
                 case "HE ICICI SAVINGS":
                     for (int i = 0; i < rowcount; i++)
